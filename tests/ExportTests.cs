@@ -12,12 +12,13 @@ namespace Tests
         private readonly SampleDatabase _host = new SampleDatabase();
         private readonly DatabaseAccess _database;
         private readonly string _directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string _export;
         private readonly Exporter _exporter;
 
         public ExportTests()
         {
             _database = _host.Open();
-            var config = new LocalizedConfiguration { Group1DisplayName = "Brand", Group2DisplayName = "Series", ExportDirectory = Path.Combine(_directory, "Export") };
+            var config = new LocalizedConfiguration { Group1DisplayName = "Brand", Group2DisplayName = "Series", ExportDirectory = _export = Path.Combine(_directory, "Export") };
             _exporter = new Exporter(_database, config, new LoggingController(Path.Combine(_directory, "Offline.log")));
         }
 
@@ -36,7 +37,7 @@ namespace Tests
         {
             _exporter.ExportPhotometry(_database.Articles[2]);
 
-            Assert.Equal(File.ReadAllText(_database.GetFilePath(_database.Articles[2], ".ldt")), File.ReadAllText(Path.Combine(_directory, "Export", "DL-100.ldt")));
+            Assert.Equal(File.ReadAllText(_database.GetFilePath(_database.Articles[2], ".ldt")), File.ReadAllText(Path.Combine(_export, "DL-100.ldt")));
         }
 
         [Fact]
@@ -49,7 +50,7 @@ namespace Tests
                 "Article number: DL-100", "Name: Downlight Square", "Brand: Lumo", "Series: Quadra", "Product type: Downlight",
                 "Mounting type: Surface", "Power: 18 W", "Luminous flux: 2000 lm", "Light colour: 4000 K", "IP: IP20"
             };
-            Assert.Equal(expected, File.ReadAllLines(Path.Combine(_directory, "Export", "DL-100.txt")));
+            Assert.Equal(expected, File.ReadAllLines(Path.Combine(_export, "DL-100.txt")));
         }
 
         [Fact]
@@ -57,7 +58,7 @@ namespace Tests
         {
             _exporter.ExportIesXml(_database.Articles[3]);
 
-            Assert.False(File.Exists(Path.Combine(_directory, "Export", "PL-300.xml")));
+            Assert.False(File.Exists(Path.Combine(_export, "PL-300.xml")));
             Assert.Contains("PL-300.xml", File.ReadAllText(Path.Combine(_directory, "Offline.log")));
         }
     }
