@@ -75,7 +75,7 @@ namespace Dial.PlugIns.Standard.Offline.ViewModel
             // the second set onwards, and nothing here hides it again.
             if (_loaded)
             {
-                NotificationVisibility = System.Windows.Visibility.Visible;
+                NotificationVisibility = Visibility.Visible;
             }
             else
             {

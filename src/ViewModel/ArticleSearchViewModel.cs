@@ -171,7 +171,7 @@ namespace Dial.PlugIns.Standard.Offline.ViewModel
         /// </summary>
         public event Action<KeyValuePair<string, string>> DatabaseSelected;
 
-        private void InvokeDatabaseSelected(KeyValuePair<System.String, System.String> database)
+        private void InvokeDatabaseSelected(KeyValuePair<string, string> database)
         {
             DatabaseSelected?.Invoke(database);
         }
